@@ -1,6 +1,6 @@
-// Stand-in for the Windows service control manager, which is not there off Windows.
+// Stand-in for the Windows service control manager, for use off Windows.
 // Each installed service is a file in the current folder, named after the service
-// and holding its status as text (Stopped or Running); changes take effect at once.
+// and holding its status (Stopped or Running); changes take effect at once.
 using System.IO;
 using System.Linq;
 
