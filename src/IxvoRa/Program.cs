@@ -10,16 +10,16 @@ namespace IxvoRa
         static void Main(string[] args)
         {
             // Create new ServiceController instance
-            ServiceController s = new ServiceController("GarrotroServer");
+            ServiceController service = new ServiceController("GarrotroServer");
 
             // If service not found, quit:
-            if (s == null || !ServiceController.GetServices().Any(x => string.Equals(x.ServiceName, s.ServiceName, StringComparison.OrdinalIgnoreCase)))
+            if (service == null || !ServiceController.GetServices().Any(x => string.Equals(x.ServiceName, service.ServiceName, StringComparison.OrdinalIgnoreCase)))
             {
                 Console.WriteLine("error: Garrotro-Server not installed!");
                 return;
             }
 
-            bool start = (s.Status != ServiceControllerStatus.Running);
+            bool start = (service.Status != ServiceControllerStatus.Running);
 
             if (args.Length >= 1 && args[0].ToLower() == "stop")
             {
@@ -34,32 +34,32 @@ namespace IxvoRa
             if (start)
             {
                 // If already running, quit:
-                if (s.Status == ServiceControllerStatus.Running)
+                if (service.Status == ServiceControllerStatus.Running)
                 {
                     Console.WriteLine("Garrotro-Server already running!");
                     MessageBox.Show("Garrotro-Server already running!", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
-                s.Start();
-                s.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromMilliseconds(10000));
-                Console.WriteLine("New Garrotro-Server status:" + s.Status.ToString());
-                MessageBox.Show("New Garrotro-Server status: " + s.Status.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                service.Start();
+                service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromMilliseconds(10000));
+                Console.WriteLine("New Garrotro-Server status:" + service.Status.ToString());
+                MessageBox.Show("New Garrotro-Server status: " + service.Status.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {
                 // If already stopped, quit:
-                if (s.Status == ServiceControllerStatus.Stopped)
+                if (service.Status == ServiceControllerStatus.Stopped)
                 {
                     Console.WriteLine("Garrotro-Server already stopped!");
                     MessageBox.Show("Garrotro-Server already stopped!", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
-                s.Stop();
-                s.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromMilliseconds(10000));
-                Console.WriteLine("New Garrotro-Server status:" + s.Status.ToString());
-                MessageBox.Show("New Garrotro-Server status: " + s.Status.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                service.Stop();
+                service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromMilliseconds(10000));
+                Console.WriteLine("New Garrotro-Server status:" + service.Status.ToString());
+                MessageBox.Show("New Garrotro-Server status: " + service.Status.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
     }
